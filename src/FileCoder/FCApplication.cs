@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Threading;
+using System.Threading;
+using EasyCrypter.Properties;
+
+
+namespace FileCoder
+{
+    /// <summary>
+    /// Тут создается окно и обрабатывается команданя строка
+    /// </summary>
+    public class FCApplication : Application
+    {
+        /// <summary>
+        /// Само окно приложения
+        /// </summary>
+        public FCMain MyWindow { get; private set; }
+
+        /// <summary>
+        /// Конструктор класса
+        /// </summary>
+        public FCApplication()
+        {
+       
+        }
+
+        [STAThread]
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            IsOs(e.Args);
+
+            MyWindow = new FCMain();
+            lock (MyWindow)
+            {
+                MyWindow.Show();
+                ProcessArgs(e.Args, true);
+                GlobalValiables.mFlag = true;
+            }
+        }
+
+        private void IsOs(String[] args)
+        {
+            if (args.Length == 1)
+            {
+                if (args[0] == "-autorun")
+                {
+                    GlobalValiables.mIsOS = true;
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Обрабатывает агрументы командной строки и начинает операцию шифрования/дешифрования
+        /// фаилов
+        /// </summary>
+        /// <param name="args">Аргументы коммандной строки</param>
+        /// <param name="firstInstance">True - приложение запущено первый раз</param>
+        public void ProcessArgs(string[] args, bool firstInstance)
+        {
+            if (args.Length >= 2)
+            {
+                lock (GlobalValiables.mFileNames)
+                {
+                    if (args.Length == 2)
+                        GlobalValiables.mFileNames.Add(args[0], args[1]);
+                    else
+                    {
+                        String names = "";
+                        for (int i = 0; i < args.Length - 1; i++)
+                        {
+                            names += args[i] + " ";
+                        }
+                        GlobalValiables.mFileNames.Add(names, args[args.Length - 1]);
+                    }
+                }
+                CreateThread();
+            }
+        }
+
+
+        internal void ProcessArgs(ReadOnlyCollection<String> readOnlyCollection, bool p)
+        {
+            try
+            {
+                string[] args = new String[readOnlyCollection.Count];
+                if (args.Length >= 2)
+                {
+                    lock (GlobalValiables.mFileNames)
+                    {
+                        if (args.Length == 2)
+                            GlobalValiables.mFileNames.Add(readOnlyCollection[0], readOnlyCollection[1]);
+                        else
+                        {
+                            String names = "";
+                            for (int i = 0; i < readOnlyCollection.Count - 1; i++)
+                            {
+                                names += readOnlyCollection[i] + " ";
+                            }
+                            GlobalValiables.mFileNames.Add(names, readOnlyCollection[readOnlyCollection.Count - 1]);
+                        }
+                    }
+                    CreateThread();
+                }
+                else if (args.Length == 1)
+                {
+                    if (readOnlyCollection[0] == "-autorun")
+                    {
+                        GlobalValiables.mIsOS = true;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+
+        
+
+
+        private void CreateThread()
+        {
+            lock (MyWindow)
+            {
+                if (!GlobalValiables.mIsThreading && GlobalValiables.mFileNames != null)
+                {
+                    ThreadStart ts = new ThreadStart(() =>
+                    {
+                        // set flag for creating first thread
+                        // then forbidden creating additional threads
+                        GlobalValiables.mIsThreading = true;
+
+                        Application.Current.Dispatcher.BeginInvoke(
+                            DispatcherPriority.Normal, new ThreadStart(()=> 
+                            { 
+                                MyWindow.lblInfo.Content = EasyCrypter.Properties.Resources.Preparing; 
+                                MyWindow.btnDecrypt.IsEnabled = false; 
+                                MyWindow.btnEncrypt.IsEnabled = false;
+                                MyWindow.mnDecrypt.IsEnabled = false;
+                                MyWindow.mnEncrypt.IsEnabled = false;
+                            }
+                        ));
+
+                        Thread.Sleep(10000);
+
+
+                        if (GlobalValiables.mFileNames.Count > 0)
+                        {
+                            String[] keys = new String[GlobalValiables.mFileNames.Keys.Count];
+                            GlobalValiables.mFileNames.Keys.CopyTo(keys, 0);
+
+                            if (GlobalValiables.mFileNames.ContainsValue("EN"))
+                            {
+                                Application.Current.Dispatcher.BeginInvoke(
+                                    DispatcherPriority.Background, new ThreadStart(() => MyWindow.Encryption(keys)));
+                            }
+                            else if (GlobalValiables.mFileNames.ContainsValue("DE"))
+                                Application.Current.Dispatcher.BeginInvoke(
+                                    DispatcherPriority.Background, new ThreadStart(() => MyWindow.Decryption(keys))); 
+                        }
+
+                        GlobalValiables.mIsThreading = false;
+                        GlobalValiables.mFileNames.Clear();
+
+                    });
+                    Thread thread = new Thread(ts);
+                    thread.Start();
+                }
+            }
+
+        }
+
+        
+        static object locker = new object();
+
+    }
+}
