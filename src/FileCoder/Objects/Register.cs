@@ -24,7 +24,7 @@ namespace FileCoder.Objects
             try
             {
                 // записываем значения из реестра
-                mRegNum = ReadRegisterValue("Key").ToString();
+                mRegNum = Convert.ToString(ReadRegisterValue("Key"));
 
                 // проверяем каждый ключ на корректность
                 if (IsValidValue(mRegNum, 12))
