@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using FileCoder.Objects;
-using WPFLocalizeExtension.Engine;
 
 namespace EasyCrypter
 {

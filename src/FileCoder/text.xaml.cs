@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FileCoder.Objects;
-using WPFLocalizeExtension.Engine;
 using EasyCrypter;
 using Properties = EasyCrypter.Properties;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Schema;
-using WPFLocalizeExtension.Engine;
 
 namespace FileCoder
 {
