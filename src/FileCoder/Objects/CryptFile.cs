@@ -122,7 +122,7 @@ namespace FileCoder.Objects
 
                         test.RemoveAll(byt => byt == 0);
 
-                        byte[] buffertest = FileCoder.Objects.ExtraFunctions.SumArrays(result, save);
+                        byte[] buffertest = FileCoder.Objects.ExtraFunctions.SumArrays(result, test.ToArray());
 
                         resultArray = buffertest;
 
