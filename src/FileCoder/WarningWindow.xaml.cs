@@ -41,7 +41,7 @@ namespace FileCoder
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            
+            textBlock1.Text = EasyCrypter.Properties.Resources.StartWarning;
         }
     }
 }

@@ -1,3 +1,4 @@
+using Microsoft.Win32;
 using FileCoder.Objects;
 using Xunit;
 
@@ -24,6 +25,9 @@ namespace EasyCrypter.Tests
             Assert.False(Preference.GetIsLoadWithOS());
             Preference.SetLoadWithOS();
             Assert.True(Preference.GetIsLoadWithOS());
+            RegistryKey run = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
+            Assert.EndsWith(" -autorun", (string)run.GetValue("EasyCrypter"));
+            run.Close();
             Preference.UnSetLoadWithOS();
             Assert.False(Preference.GetIsLoadWithOS());
         }

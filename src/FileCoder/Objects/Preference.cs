@@ -19,7 +19,7 @@ namespace FileCoder.Objects
         {
             RegistryKey preg = Registry.CurrentUser.CreateSubKey(cWinPath);
 
-            preg.SetValue("EasyCrypter", Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\EasyCrypter.exe");
+            preg.SetValue("EasyCrypter", Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName) + "\\EasyCrypter.exe -autorun");
             preg.Close();
         }
 
