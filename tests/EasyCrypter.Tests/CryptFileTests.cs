@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
 using FileCoder.Objects;
 using Xunit;
 
@@ -43,6 +44,50 @@ namespace EasyCrypter.Tests
 
             Assert.Equal(FCError.NoError, Process(CryptAction.Decrypt, cKey));
             Assert.Equal(mPlain, File.ReadAllBytes(mPath));
+
+            // zero bytes at the end belong to the file, as at the end of a zip archive
+            byte[] zeroEnd = { 0x50, 0x4B, 5, 6, 1, 2, 3, 4, 0, 0 };
+            File.WriteAllBytes(mPath, zeroEnd);
+            Assert.Equal(FCError.NoError, Process(CryptAction.Encrypt, cKey));
+            Assert.Equal(FCError.NoError, Process(CryptAction.Decrypt, cKey));
+            Assert.Equal(zeroEnd, File.ReadAllBytes(mPath));
+        }
+
+        [Fact]
+        public void TwoBatchesAtOnceKeepEveryFile()
+        {
+            string[][] batches = { new string[20], new string[20] };
+            for (int i = 0; i < 20; i++)
+            {
+                for (int b = 0; b < 2; b++)
+                {
+                    batches[b][i] = Path.GetTempFileName();
+                    File.WriteAllBytes(batches[b][i], new byte[20000 + b]);
+                }
+            }
+            Thread[] threads = new Thread[2];
+            for (int b = 0; b < 2; b++)
+            {
+                string[] batch = batches[b];
+                threads[b] = new Thread(() =>
+                {
+                    foreach (string path in batch)
+                        new CryptFile(path, cKey, CryptAction.Encrypt).ProcessFile();
+                });
+                threads[b].Start();
+            }
+            threads[0].Join();
+            threads[1].Join();
+
+            for (int b = 0; b < 2; b++)
+            {
+                foreach (string path in batches[b])
+                {
+                    new CryptFile(path, cKey, CryptAction.Decrypt).ProcessFile();
+                    Assert.Equal(20000 + b, File.ReadAllBytes(path).Length);
+                    File.Delete(path);
+                }
+            }
         }
 
         [Fact]

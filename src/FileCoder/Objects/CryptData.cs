@@ -115,9 +115,10 @@ namespace FileCoder.Objects
                     mKey,
                     mIV),
                     CryptoStreamMode.Read);
-                byte[] value = new byte[mData.Length];
-                vCrypStream.Read(value, 0, value.Length);
-                return value;
+                // reading to the end gives the decrypted bytes without the padding
+                MemoryStream vResult = new MemoryStream();
+                vCrypStream.CopyTo(vResult);
+                return vResult.ToArray();
             }
             catch (CryptographicException ex)
             {

@@ -11,6 +11,8 @@ namespace FileCoder.Objects
     {
         private readonly String cTempDir = Path.GetTempPath() + "fctempfile.tmp";
         private const String cKeyWord = "<FC2CF>";
+        // the temp file is shared, so one file at a time goes through it
+        private static readonly Object cTempLock = new Object();
         String mPath;
         CryptAction mAction;
 
@@ -106,26 +108,7 @@ namespace FileCoder.Objects
                     {
                         this.Data = ExtraFunctions.RemoveFromBeginArray(this.Data, cKeyWord.Length);
 
-                        byte[] buffer1 = DecryptData();
-
-                        byte[] save = new byte[8];
-
-                        byte[] result = new byte[buffer1.Length - 8];
-
-                        List<byte> test = new List<byte>();
-
-                        Array.Copy(buffer1, buffer1.Length - 8, save, 0, 8);
-
-                        Array.Copy(buffer1, 0, result, 0, buffer1.Length - 8);
-
-                        test.AddRange(save);
-
-                        test.RemoveAll(byt => byt == 0);
-
-                        byte[] buffertest = FileCoder.Objects.ExtraFunctions.SumArrays(result, test.ToArray());
-
-                        resultArray = buffertest;
-
+                        resultArray = DecryptData();
                     }
                     else
                     {
@@ -134,13 +117,15 @@ namespace FileCoder.Objects
                     }
                 }
 
-                FileStream mS = new FileStream(cTempDir, FileMode.Create, FileAccess.ReadWrite);
+                lock (cTempLock)
+                {
+                    using (FileStream mS = new FileStream(cTempDir, FileMode.Create, FileAccess.ReadWrite))
+                    {
+                        mS.Write(resultArray, 0, resultArray.Length);
+                    }
 
-                mS.Write(resultArray, 0, resultArray.Length);
-
-                mS.Close();
-
-                WriteData();
+                    WriteData();
+                }
 
                 if (mError == FCError.NoError)
                 {
@@ -156,12 +141,9 @@ namespace FileCoder.Objects
                 Debug.WriteLine("[DEBUG:]:[ProcessFile] by" + ex.Message);
                 if (mError == FCError.NoError)
                 {
-                    Debug.WriteLine("[DEBUG:]:[ProcessFile]:" + mPath + ": " + mAction.ToString() + ": NO ERRORS");
+                    mError = FCError.ProcessFileError;
                 }
-                else
-                {
-                    Debug.WriteLine("[DEBUG:]:[ProcessFile]:" + mPath + ": " + mAction.ToString() + ": ERRORS");
-                }
+                Debug.WriteLine("[DEBUG:]:[ProcessFile]:" + mPath + ": " + mAction.ToString() + ": ERRORS");
             }
 
         }
@@ -191,11 +173,12 @@ namespace FileCoder.Objects
         {
             try
             {
-                FileStream mFS = new FileStream(mPath, FileMode.Open, FileAccess.Read);
-                Byte[] readArray = new Byte[mFS.Length];
-                mFS.Read(readArray, 0, (Int32)mFS.Length);
-                this.Data = readArray;
-                mFS.Close();
+                using (FileStream mFS = new FileStream(mPath, FileMode.Open, FileAccess.Read))
+                {
+                    Byte[] readArray = new Byte[mFS.Length];
+                    mFS.Read(readArray, 0, (Int32)mFS.Length);
+                    this.Data = readArray;
+                }
             }
             catch (Exception)
             {
