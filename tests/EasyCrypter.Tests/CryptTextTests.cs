@@ -36,6 +36,12 @@ namespace EasyCrypter.Tests
         }
 
         [Fact]
+        public void HexOfNonAsciiTextConvertsBack()
+        {
+            Assert.Equal("Привет, world", ExtraFunctions.HexToStr(ExtraFunctions.StrToHex("Привет, world")));
+        }
+
+        [Fact]
         public void WrongPasswordGivesAnError()
         {
             CryptText decrypted = Process(cCipher, "wrongpass", CryptAction.Decrypt);

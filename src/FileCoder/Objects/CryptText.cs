@@ -41,7 +41,7 @@ namespace FileCoder.Objects
                 else
                 {
                     buferData = DecryptData();
-                    // remove unused padding bytes
+                    // remove zero bytes
                     List<byte> lbuferData = new List<byte>();
                     lbuferData.AddRange(buferData);
                     lbuferData.RemoveAll(byt =>  byt == 0);
@@ -54,6 +54,8 @@ namespace FileCoder.Objects
             }
             catch (Exception)
             {
+                if (mError == FCError.NoError)
+                    mError = FCError.ProcessTextError;
             }
         }
 

@@ -57,15 +57,16 @@ namespace FileCoder.Objects
 
         public static String HexToStr(String aHexString)
         {
-            StringBuilder ascii = new StringBuilder();
+            List<Byte> bytes = new List<Byte>();
 
             for (int i = 0; i <= aHexString.Length - 2; i += 2)
             {
                 String hs = aHexString.Substring(i, 2);
                 Int32 decval = Int32.Parse(hs, System.Globalization.NumberStyles.HexNumber);
-                String str = Convert.ToString(Convert.ToChar(decval));
-                ascii.Append(Convert.ToString(Convert.ToChar(decval)));
+                bytes.Add(Convert.ToByte(decval));
             }
+            // the bytes are UTF-8, as StrToHex writes them
+            StringBuilder ascii = new StringBuilder(ByteArrayToString(bytes.ToArray()));
             ascii = ascii.Replace("\0","");
             return ascii.ToString();
         }
