@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
@@ -36,8 +37,14 @@ namespace EasyCrypter
         private void btYes_Click(object sender, RoutedEventArgs e)
         {
             string cdUrl = "http://www.downloads.example/download.htm";
-            Process.Start(cdUrl);
-            this.Close();
+            try
+            {
+                Process.Start(cdUrl);
+                this.Close();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void btNo_Click(object sender, RoutedEventArgs e)

@@ -139,8 +139,9 @@ namespace FileCoder
             else
             {
                 // Disposing the tray icon before shutdown removes it from the notification area
-                // straight away.
-                notifyIcon.Dispose();
+                // straight away. A declined start warning shuts down before the icon is made.
+                if (notifyIcon != null)
+                    notifyIcon.Dispose();
                 Application.Current.Shutdown();
                 base.OnClosing(e);
             }
@@ -333,7 +334,7 @@ namespace FileCoder
                 {
                     Assembly assembly = Assembly.GetExecutingAssembly();
                     String userVersion = assembly.GetName().Version.ToString();
-                    userVersion = userVersion.Substring(0, 4).Replace('.', ',');
+                    userVersion = userVersion.Substring(0, 3).Replace('.', ',');
                     Double uVer;
                     Boolean uBol = Double.TryParse(userVersion, out uVer);
                     String id;
@@ -484,9 +485,10 @@ namespace FileCoder
                                     StringBuilder lSB = new StringBuilder(255);
                                     // The dialog may return short 8.3 names, which are expanded to
                                     // their long form here so the report shows readable file
-                                    // names. The buffer holds 255 characters.
-                                    GetLongPathName(@item, lSB, lSB.Capacity);
-                                    lFileList.Add(new CryptFile(lSB.ToString(), key, CryptAction.Encrypt));
+                                    // names. The buffer holds 255 characters; a path that fails
+                                    // or does not fit is kept as given.
+                                    Int32 lLength = GetLongPathName(@item, lSB, lSB.Capacity);
+                                    lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : lSB.ToString(), key, CryptAction.Encrypt));
                                 }
                                 // The files are processed on a background thread so the window
                                 // stays responsive; the rest of this method returns at once,
@@ -646,8 +648,8 @@ namespace FileCoder
                         foreach (string item in aFileNames)
                         {
                             StringBuilder lSB = new StringBuilder(255);
-                            GetLongPathName(@item, lSB, lSB.Capacity);
-                            lFileList.Add(new CryptFile(@lSB.ToString(), key, CryptAction.Decrypt));
+                            Int32 lLength = GetLongPathName(@item, lSB, lSB.Capacity);
+                            lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : @lSB.ToString(), key, CryptAction.Decrypt));
                         }
                         progressBar1.Visibility = System.Windows.Visibility.Visible;
                         progressBar1.Maximum = aFileNames.Length;
