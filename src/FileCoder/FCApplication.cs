@@ -130,12 +130,11 @@ namespace FileCoder
             {
                 if (!GlobalValiables.mIsThreading && GlobalValiables.mFileNames != null)
                 {
+                    // set flag for creating first thread
+                    // then forbidden creating additional threads
+                    GlobalValiables.mIsThreading = true;
                     ThreadStart ts = new ThreadStart(() =>
                     {
-                        // set flag for creating first thread
-                        // then forbidden creating additional threads
-                        GlobalValiables.mIsThreading = true;
-
                         Application.Current.Dispatcher.BeginInvoke(
                             DispatcherPriority.Normal, new ThreadStart(()=> 
                             { 
@@ -150,23 +149,28 @@ namespace FileCoder
                         Thread.Sleep(10000);
 
 
-                        if (GlobalValiables.mFileNames.Count > 0)
+                        lock (GlobalValiables.mFileNames)
                         {
-                            String[] keys = new String[GlobalValiables.mFileNames.Keys.Count];
-                            GlobalValiables.mFileNames.Keys.CopyTo(keys, 0);
-
-                            if (GlobalValiables.mFileNames.ContainsValue("EN"))
+                            if (GlobalValiables.mFileNames.Count > 0)
                             {
-                                Application.Current.Dispatcher.BeginInvoke(
-                                    DispatcherPriority.Background, new ThreadStart(() => MyWindow.Encryption(keys)));
-                            }
-                            else if (GlobalValiables.mFileNames.ContainsValue("DE"))
-                                Application.Current.Dispatcher.BeginInvoke(
-                                    DispatcherPriority.Background, new ThreadStart(() => MyWindow.Decryption(keys))); 
-                        }
+                                String[] keys = new String[GlobalValiables.mFileNames.Keys.Count];
+                                GlobalValiables.mFileNames.Keys.CopyTo(keys, 0);
+                                String[] enKeys = Array.FindAll(keys, k => GlobalValiables.mFileNames[k] == "EN");
+                                String[] deKeys = Array.FindAll(keys, k => GlobalValiables.mFileNames[k] == "DE");
 
-                        GlobalValiables.mIsThreading = false;
-                        GlobalValiables.mFileNames.Clear();
+                                if (GlobalValiables.mFileNames.ContainsValue("EN"))
+                                {
+                                    Application.Current.Dispatcher.BeginInvoke(
+                                        DispatcherPriority.Background, new ThreadStart(() => MyWindow.Encryption(enKeys)));
+                                }
+                                if (GlobalValiables.mFileNames.ContainsValue("DE"))
+                                    Application.Current.Dispatcher.BeginInvoke(
+                                        DispatcherPriority.Background, new ThreadStart(() => MyWindow.Decryption(deKeys))); 
+                            }
+
+                            GlobalValiables.mIsThreading = false;
+                            GlobalValiables.mFileNames.Clear();
+                        }
 
                     });
                     Thread thread = new Thread(ts);
