@@ -158,12 +158,12 @@ namespace FileCoder
                                 String[] enKeys = Array.FindAll(keys, k => GlobalValiables.mFileNames[k] == "EN");
                                 String[] deKeys = Array.FindAll(keys, k => GlobalValiables.mFileNames[k] == "DE");
 
-                                if (GlobalValiables.mFileNames.ContainsValue("EN"))
+                                if (enKeys.Length > 0)
                                 {
                                     Application.Current.Dispatcher.BeginInvoke(
                                         DispatcherPriority.Background, new ThreadStart(() => MyWindow.Encryption(enKeys)));
                                 }
-                                if (GlobalValiables.mFileNames.ContainsValue("DE"))
+                                if (deKeys.Length > 0)
                                     Application.Current.Dispatcher.BeginInvoke(
                                         DispatcherPriority.Background, new ThreadStart(() => MyWindow.Decryption(deKeys))); 
                             }
