@@ -9,7 +9,7 @@ namespace FileCoder.Objects
 
     public class CryptFile : CryptData
     {
-        private readonly String cTempDir = Path.GetTempPath() + "fctempfile.tmp";
+        private readonly String cTempFile = Path.GetTempPath() + "fctempfile.tmp";
         private const String cKeyWord = "<FC2CF>";
         // the temp file is shared, so one file at a time goes through it
         private static readonly Object cTempLock = new Object();
@@ -23,23 +23,23 @@ namespace FileCoder.Objects
         public CryptFile(String aPath, String aKey, CryptAction aCryptAction)
         {
             mPath = aPath;
-            if (aKey.Length < 10)
+            if (aKey.Length < cMinKeySize)
             {
                 aKey += aKey;
             }
-            this.Key = ExtraFunctions.CreateArrayFromString(aKey, 24);
+            this.Key = ExtraFunctions.CreateArrayFromString(aKey, cKeySize);
             mAction = aCryptAction;
         }
 
         private Boolean CheckCrypted()
         {
-            Byte[] readArray = new Byte[7];
+            Byte[] readArray = new Byte[cKeyWord.Length];
             FileStream mFS = new FileStream(mPath, FileMode.Open, FileAccess.Read);
-            if (mFS.Length > 7)
+            if (mFS.Length > cKeyWord.Length)
             {
-                mFS.Read(readArray, 0, 7);
+                mFS.Read(readArray, 0, cKeyWord.Length);
                 System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
-                Char[] chars = new char[7];
+                Char[] chars = new char[cKeyWord.Length];
                 decoder.GetChars(readArray, 0, readArray.Length, chars, 0);
                 String str = new String(chars);
 
@@ -119,7 +119,7 @@ namespace FileCoder.Objects
 
                 lock (cTempLock)
                 {
-                    using (FileStream mS = new FileStream(cTempDir, FileMode.Create, FileAccess.ReadWrite))
+                    using (FileStream mS = new FileStream(cTempFile, FileMode.Create, FileAccess.ReadWrite))
                     {
                         mS.Write(resultArray, 0, resultArray.Length);
                     }
@@ -194,7 +194,7 @@ namespace FileCoder.Objects
             try
             {
                 File.Delete(mPath);
-                File.Move(cTempDir, mPath);
+                File.Move(cTempFile, mPath);
             }
             catch
             {
