@@ -84,32 +84,31 @@ namespace FileCoder
         }
 
 
-        internal void ProcessArgs(ReadOnlyCollection<String> readOnlyCollection, bool p)
+        internal void ProcessArgs(ReadOnlyCollection<String> args, bool firstInstance)
         {
             try
             {
-                string[] args = new String[readOnlyCollection.Count];
-                if (args.Length >= 2)
+                if (args.Count >= 2)
                 {
                     lock (GlobalValiables.mFileNames)
                     {
-                        if (args.Length == 2)
-                            GlobalValiables.mFileNames.Add(readOnlyCollection[0], readOnlyCollection[1]);
+                        if (args.Count == 2)
+                            GlobalValiables.mFileNames.Add(args[0], args[1]);
                         else
                         {
                             String names = "";
-                            for (int i = 0; i < readOnlyCollection.Count - 1; i++)
+                            for (int i = 0; i < args.Count - 1; i++)
                             {
-                                names += readOnlyCollection[i] + " ";
+                                names += args[i] + " ";
                             }
-                            GlobalValiables.mFileNames.Add(names, readOnlyCollection[readOnlyCollection.Count - 1]);
+                            GlobalValiables.mFileNames.Add(names, args[args.Count - 1]);
                         }
                     }
                     CreateThread();
                 }
-                else if (args.Length == 1)
+                else if (args.Count == 1)
                 {
-                    if (readOnlyCollection[0] == "-autorun")
+                    if (args[0] == "-autorun")
                     {
                         GlobalValiables.mIsOS = true;
                     }
