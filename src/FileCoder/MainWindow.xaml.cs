@@ -360,7 +360,7 @@ namespace FileCoder
                     Boolean wBol = Double.TryParse(webversion, out wVer);
                     // The update window is shown only when both versions parsed and the server's
                     // number is strictly greater; any parse failure quietly skips the check.
-                    if (wBol && uBol != false)
+                    if (wBol && uBol)
                     {
                         if (wVer > uVer)
                         {
@@ -477,7 +477,6 @@ namespace FileCoder
                                 progressBar1.Minimum = 0;
                                 progressBar1.Value = 0;
                                 lblInfo.Content = EasyCrypter.Properties.Resources.EncyptingProgress;
-                                string key = primaryKey;
                                 List<CryptFile> lFileList = new List<CryptFile>();
                                 Dictionary<string, FCError> lResults = new Dictionary<string, FCError>();
                                 foreach (string item in aFileNames)
@@ -487,8 +486,8 @@ namespace FileCoder
                                     // their long form here so the report shows readable file
                                     // names. The buffer holds 255 characters; a path that fails
                                     // or does not fit is kept as given.
-                                    Int32 lLength = GetLongPathName(@item, lSB, lSB.Capacity);
-                                    lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : lSB.ToString(), key, CryptAction.Encrypt));
+                                    Int32 lLength = GetLongPathName(item, lSB, lSB.Capacity);
+                                    lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : lSB.ToString(), primaryKey, CryptAction.Encrypt));
                                 }
                                 // The files are processed on a background thread so the window
                                 // stays responsive; the rest of this method returns at once,
@@ -648,8 +647,8 @@ namespace FileCoder
                         foreach (string item in aFileNames)
                         {
                             StringBuilder lSB = new StringBuilder(255);
-                            Int32 lLength = GetLongPathName(@item, lSB, lSB.Capacity);
-                            lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : @lSB.ToString(), key, CryptAction.Decrypt));
+                            Int32 lLength = GetLongPathName(item, lSB, lSB.Capacity);
+                            lFileList.Add(new CryptFile((lLength == 0 || lLength > lSB.Capacity) ? item : lSB.ToString(), key, CryptAction.Decrypt));
                         }
                         progressBar1.Visibility = System.Windows.Visibility.Visible;
                         progressBar1.Maximum = aFileNames.Length;
