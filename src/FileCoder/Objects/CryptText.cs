@@ -66,9 +66,9 @@ namespace FileCoder.Objects
                 StringBuilder wbufer = new StringBuilder(mText.Trim());
                 // если присутствует текст определенного блока
                 // то отрезаем его из строки
-                int bufer = wbufer.ToString().IndexOf(cEndText);
-                if (bufer > 0)
-                    wbufer = wbufer.Remove(bufer, wbufer.Length - bufer);
+                int endIndex = wbufer.ToString().IndexOf(cEndText);
+                if (endIndex > 0)
+                    wbufer = wbufer.Remove(endIndex, wbufer.Length - endIndex);
                 wbufer = wbufer.Replace(cBeginText, "").Replace(cEndText, "");
                 mText = wbufer.ToString();
 
